@@ -61,3 +61,18 @@ internal sealed class HostImportResult
     public string Kind { get; set; } = "image";
     public MediaAsset Asset { get; set; } = new();
 }
+
+internal sealed class VideoClipMetadata
+{
+    public int Width { get; set; }
+    public int Height { get; set; }
+    public double Duration { get; set; }
+}
+
+internal sealed class NormalizedRect
+{
+    public double X { get; set; }
+    public double Y { get; set; }
+    public double Width { get; set; }
+    public double Height { get; set; }
+}
